@@ -101,6 +101,7 @@ namespace ReplyInteract
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0xcb)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string Stop();
+        public virtual extern event IChoicesEvents_KeyStatusEventHandler KeyStatus;
     }
 
     /// <summary>Cloze Class</summary>
@@ -293,5 +294,6 @@ namespace ReplyInteract
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0xc9), SpecialName]
         public virtual extern void let_BaseConnection([In, MarshalAs(UnmanagedType.Interface)] BaseConnection Value);
+        public virtual extern event IHardwareMonitorEvents_KeyMonitorStatusEventHandler KeyMonitorStatus;
     }
 }
