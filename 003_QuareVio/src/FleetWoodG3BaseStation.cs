@@ -151,6 +151,8 @@ namespace QuareVio
             plusBase.OnDebug += new ReplyPlusAPIControl.TDebugMessage(PlusBase_OnDebug);
             plusBase.OnError += new ReplyPlusAPIControl.TErrorMessage(PlusBase_OnError);
             plusBase.OnKeypadPing += new ReplyPlusAPIControl.TOnKeypadPing(PlusBase_OnKeypadPing);
+            plusBase.OnMomentToMoment += new ReplyPlusAPIControl.TOnMomentToMoment(PlusBase_OnMomentToMoment);
+            plusBase.OnKeypadNotAuthorized += new ReplyPlusAPIControl.TOnKeypadNotAuthorized(PlusBase_OnKeypadNotAuthorized);
             // Licensed API fingerprint goes here
             byte[] fingerprint = new byte[32];
             plusBase.ValidateAPI(fingerprint);
@@ -166,6 +168,8 @@ namespace QuareVio
             plusBase.OnDebug -= new ReplyPlusAPIControl.TDebugMessage(PlusBase_OnDebug);
             plusBase.OnError -= new ReplyPlusAPIControl.TErrorMessage(PlusBase_OnError);
             plusBase.OnKeypadPing -= new ReplyPlusAPIControl.TOnKeypadPing(PlusBase_OnKeypadPing);
+            plusBase.OnMomentToMoment -= new ReplyPlusAPIControl.TOnMomentToMoment(PlusBase_OnMomentToMoment);
+            plusBase.OnKeypadNotAuthorized -= new ReplyPlusAPIControl.TOnKeypadNotAuthorized(PlusBase_OnKeypadNotAuthorized);
         }
 
 #if __MonoCS__
@@ -796,6 +800,7 @@ namespace QuareVio
                             value = "3";
                         }
                         Trace.WriteLine("Plus Vote YesNoAbs " + value);
+                        new System.Threading.Thread(SendSoftKeyAnswer).Start(new object[] { value, kid });
                     }
                     ProcessDigits(kid, value, sn);
                     if (timeStampFlag)

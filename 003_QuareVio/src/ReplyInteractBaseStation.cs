@@ -26,7 +26,7 @@ namespace QuareVio
         private static Choices choices = null;
         private static Sequence sequence = null;
         private static Number number = null;
-        private static HardwareTest hardwareTest = null;
+        private static HardwareMonitor hardwareTest = null;
         private Cloze texting = null;
         private TrueFalse judge = null;
 
@@ -299,7 +299,7 @@ namespace QuareVio
             }
             if (hardwareTest == null)
             {
-                hardwareTest = new HardwareTestClass();
+                hardwareTest = new HardwareMonitorClass();
                 hardwareTest.let_BaseConnection(conn);
             }
             if (texting == null)
@@ -317,6 +317,90 @@ namespace QuareVio
         #endregion
 
         #region Methods
+
+        public override void Connect()
+        {
+            InitSunVote();
+            conn.add_BaseOnLine(new IBaseConnectionEvents_BaseOnLineEventHandler(conn_BaseOnLine));
+            mgr.add_BaseConfig(new IBaseManageEvents_BaseConfigEventHandler(mgr_BaseConfig));
+            mgr.add_BasicFeature(new IBaseManageEvents_BasicFeatureEventHandler(mgr_BasicFeature));
+            mgr.add_BaseModelInfo(new IBaseManageEvents_BaseModelInfoEventHandler(mgr_BaseModelInfo));
+            choices.KeyStatus += new IChoicesEvents_KeyStatusEventHandler(choices_KeyStatus);
+            sequence.KeyStatus += new ISequenceEvents_KeyStatusEventHandler(sequence_KeyStatus);
+            number.KeyStatus += new INumberEvents_KeyStatusEventHandler(number_KeyStatus);
+            hardwareTest.KeyMonitorStatus += new IHardwareMonitorEvents_KeyMonitorStatusEventHandler(hardwareTest_KeyMonitorStatus);
+            connected = true;
+        }
+
+        public override void Disconnect()
+        {
+            if (!connected)
+            {
+                return;
+            }
+            conn.remove_BaseOnLine(new IBaseConnectionEvents_BaseOnLineEventHandler(conn_BaseOnLine));
+            mgr.remove_BaseConfig(new IBaseManageEvents_BaseConfigEventHandler(mgr_BaseConfig));
+            mgr.remove_BasicFeature(new IBaseManageEvents_BasicFeatureEventHandler(mgr_BasicFeature));
+            mgr.remove_BaseModelInfo(new IBaseManageEvents_BaseModelInfoEventHandler(mgr_BaseModelInfo));
+            choices.KeyStatus -= new IChoicesEvents_KeyStatusEventHandler(choices_KeyStatus);
+            sequence.KeyStatus -= new ISequenceEvents_KeyStatusEventHandler(sequence_KeyStatus);
+            number.KeyStatus -= new INumberEvents_KeyStatusEventHandler(number_KeyStatus);
+            hardwareTest.KeyMonitorStatus -= new IHardwareMonitorEvents_KeyMonitorStatusEventHandler(hardwareTest_KeyMonitorStatus);
+            connected = false;
+        }
+
+        // Starts the SDK object of the selected voting mode
+        public override void StartPolling(bool buffering)
+        {
+            base.StartPolling(buffering);
+            if (yesNoAbs)
+            {
+                judge.Start();
+            }
+            else if (sms)
+            {
+                texting.Start();
+            }
+            else if (digitCount == -1)
+            {
+                choices.Start();
+            }
+            else if (maxValidDigit > 10)
+            {
+                number.Start();
+            }
+            else
+            {
+                sequence.Start();
+            }
+        }
+
+        public override void StopPolling()
+        {
+            if (yesNoAbs)
+            {
+                judge.Stop();
+            }
+            else if (sms)
+            {
+                texting.Stop();
+            }
+            else if (digitCount == -1)
+            {
+                choices.Stop();
+            }
+            else if (maxValidDigit > 10)
+            {
+                number.Stop();
+            }
+            else
+            {
+                sequence.Stop();
+            }
+            yesNoAbs = false;
+            sms = false;
+            base.StopPolling();
+        }
 
         // Read Properties from the configuration file
         public void setProperties(BaseStationInfo bsInfo)

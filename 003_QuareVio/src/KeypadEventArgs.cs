@@ -1,0 +1,12 @@
+using System;
+
+namespace QuareVio
+{
+    public class KeypadDataReceivedEventArgs : EventArgs
+    {
+    }
+
+    public class KeypadMsgTimeoutEventArgs : EventArgs
+    {
+    }
+}
