@@ -957,11 +957,13 @@ namespace QuareVio
                 {
                     int start = Convert.ToInt32(row.Cells[3].Value);
                     int stop = Convert.ToInt32(row.Cells[4].Value);
+                    // Written back only when clamped: under Mono every write raises this event
+                    // again, so an unconditional write never ends.
                     if (stop - start >= this.maxKeypad)
                     {
                         stop = start + this.maxKeypad - 1;
+                        row.Cells[4].Value = stop.ToString();
                     }
-                    row.Cells[4].Value = stop.ToString();
 
                 }
                 catch (Exception e1)
