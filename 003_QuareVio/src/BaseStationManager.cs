@@ -83,7 +83,6 @@ namespace QuareVio
             // 
             // buttonApply
             // 
-            this.buttonApply.DialogResult = DialogResult.OK;
             resources.ApplyResources(this.buttonApply, "buttonApply");
             this.buttonApply.Name = "buttonApply";
             this.buttonApply.UseVisualStyleBackColor = true;
@@ -923,6 +922,9 @@ namespace QuareVio
             // The backup gets the same data as the main file. This is what buttonRestore brings
             // back.
             BaseStationMgr.DataSourceInfo.SaveBackupXml(data);
+            // Set here rather than on the button: Mono raises FormClosing as soon as the button
+            // sets it, before this handler could set checkError.
+            this.DialogResult = DialogResult.OK;
         }
 
         private void dataGridView1_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
@@ -1063,7 +1065,9 @@ namespace QuareVio
         /// </summary>
         void BaseStationManager_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = checkError;
+            // Only an OK close is vetoed: Mono raises this event when the Cancel button sets the
+            // result, before buttonCancel_Click has cleared the flag.
+            e.Cancel = checkError && this.DialogResult == DialogResult.OK;
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
