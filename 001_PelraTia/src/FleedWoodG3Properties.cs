@@ -28,6 +28,7 @@ namespace PelraTia
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.ComboBox comboAdressMode;
 		private System.Windows.Forms.CheckBox checkAutoLogoff;
+		private System.Windows.Forms.Button buttonPwerDown;
 
 		private BaseStationMgr.BaseStationInfo bsInfo = null;
 
@@ -66,6 +67,7 @@ namespace PelraTia
 			this.label3 = new System.Windows.Forms.Label();
 			this.comboAdressMode = new System.Windows.Forms.ComboBox();
 			this.checkAutoLogoff = new System.Windows.Forms.CheckBox();
+			this.buttonPwerDown = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// comboPowerLevel
@@ -147,12 +149,20 @@ namespace PelraTia
 			this.checkAutoLogoff.Name = "checkAutoLogoff";
 			this.checkAutoLogoff.UseVisualStyleBackColor = true;
 			// 
+			// buttonPwerDown
+			// 
+			resources.ApplyResources(this.buttonPwerDown, "buttonPwerDown");
+			this.buttonPwerDown.Name = "buttonPwerDown";
+			this.buttonPwerDown.UseVisualStyleBackColor = true;
+			this.buttonPwerDown.Click += new System.EventHandler(this.buttonPwerDown_Click);
+			// 
 			// FleedWoodG3Properties
 			// 
 			this.AcceptButton = this.buttonOk;
 			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.buttonCancel;
+			this.Controls.Add(this.buttonPwerDown);
 			this.Controls.Add(this.checkAutoLogoff);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.comboAdressMode);
@@ -399,6 +409,7 @@ namespace PelraTia
 			{
 				fleetWoodG3BaseStation = new QuareVio.FleetWoodG3BaseStation(bsInfo.SerialNumber);
 			}
+			fleetWoodG3BaseStation.Connect();
 			fleetWoodG3BaseStation.KeypadsPowerDown();
 			fleetWoodG3BaseStation.Dispose();
 			fleetWoodG3BaseStation = null;
