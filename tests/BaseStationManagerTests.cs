@@ -125,6 +125,15 @@ namespace Tests
         }
 
         [Fact]
+        public void AddInfoMantisWithoutASessionAddsNoRow()
+        {
+            DataGridView grid = Open(null, 200, 0);
+            Modal.Answer<BaseStationInfoMantisProperties>(d => Modal.Click(d, "buttonOk"));
+            Modal.Click(manager, "buttonAddInfoMantis");
+            Assert.Empty(grid.Rows);
+        }
+
+        [Fact]
         public void PropertiesOpensTheDialogOfTheRowKind()
         {
             Save(new BaseStationInfo { Type = BaseStationTypes.REPLYINTERACTTYPE, Range = "1-10", Port = 2 },
@@ -163,6 +172,81 @@ namespace Tests
             });
             Modal.Invoke(manager, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(5, 2));
             Assert.Equal(4, ((BaseStationInfo)grid.Rows[2].Tag).Channel);
+        }
+
+        [Fact]
+        public void G3PropertiesShowTheInfoAndOkWritesItBack()
+        {
+            BaseStationInfo info = new BaseStationInfo { Dynamic = true, PowerLevel = PowerLevelEnum.pyWiFiNormal, WifiAvoidance = WifiAvoidanceEnum.wifiLow2X, G3Menu = true, G3AutoLogoff = true };
+            List<object> shown = new List<object>();
+            Modal.Answer<PelraTia.FleedWoodG3Properties>(d =>
+            {
+                shown.Add(Modal.Get<ComboBox>(d, "comboAdressMode").SelectedItem);
+                shown.Add(Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem);
+                shown.Add(Modal.Get<ComboBox>(d, "comboWifi").SelectedItem);
+                foreach (string check in new[] { "checkBeep", "checkMenu", "checkPower", "checkAutoLogoff", "checkBacklightPolling" })
+                {
+                    CheckBox box = Modal.Get<CheckBox>(d, check);
+                    shown.Add(box.Checked);
+                    box.Checked = !box.Checked;
+                }
+                Modal.Get<ComboBox>(d, "comboAdressMode").SelectedItem = "Static";
+                Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem = "Mid";
+                Modal.Get<ComboBox>(d, "comboWifi").SelectedItem = "Mid and High (CH 6 & 11)";
+                Modal.Click(d, "buttonOk");
+            });
+
+            Assert.Equal(DialogResult.OK, new PelraTia.FleedWoodG3Properties(info).ShowDialog());
+            Assert.Equal(new object[] { "Dynamic", "US Max", "Low and High (CH 1 & 11)", true, false, true, true, false }, shown);
+            Assert.False(info.Dynamic);
+            Assert.Equal(PowerLevelEnum.pyMedium, info.PowerLevel);
+            Assert.Equal(WifiAvoidanceEnum.wifiMedium2X, info.WifiAvoidance);
+            Assert.Equal(new[] { true, false, true, false, true }, new[] { info.G3Beep, info.G3Menu, info.G3PowerKey, info.G3AutoLogoff, info.G3BacklightPolling });
+        }
+
+        [Fact]
+        public void G3PropertiesCancelKeepsTheInfoAndNullShowsTheDefaults()
+        {
+            BaseStationInfo info = new BaseStationInfo { PowerLevel = PowerLevelEnum.Low };
+            Modal.Answer<PelraTia.FleedWoodG3Properties>(d =>
+            {
+                Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem = "High";
+                Modal.Get<CheckBox>(d, "checkBeep").Checked = false;
+                Modal.Click(d, "buttonCancel");
+            });
+            Assert.Equal(DialogResult.Cancel, new PelraTia.FleedWoodG3Properties(info).ShowDialog());
+            Assert.Equal(PowerLevelEnum.Low, info.PowerLevel);
+            Assert.False(info.G3Beep);
+
+            List<object> shown = new List<object>();
+            Modal.Answer<PelraTia.FleedWoodG3Properties>(d =>
+            {
+                shown.Add(Modal.Get<ComboBox>(d, "comboAdressMode").SelectedItem);
+                shown.Add(Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem);
+                shown.Add(Modal.Get<ComboBox>(d, "comboWifi").SelectedItem);
+                Modal.Click(d, "buttonOk");
+            });
+            Assert.Equal(DialogResult.OK, new PelraTia.FleedWoodG3Properties(null).ShowDialog());
+            Assert.Equal(new object[] { "Static", "Euro Max", "None" }, shown);
+        }
+
+        [Fact]
+        public void TheG3PropertiesOfADetectedRowEditItAndPowerItsBaseDown()
+        {
+            ReplyPlusAPIControl.MarkValidated(true);
+            SimulatedBase plus = ReplyPlusAPIControl.AttachBase("100001", 5, "1.2", null);
+            DataGridView grid = Open(null, 200, 0);
+            Modal.Click(manager, "buttonAutoDetectUSB");
+
+            Modal.Answer<PelraTia.FleedWoodG3Properties>(d =>
+            {
+                Modal.Click(d, "buttonPwerDown");
+                Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem = "Mid";
+                Modal.Click(d, "buttonOk");
+            });
+            Modal.Invoke(manager, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(5, 0));
+            Assert.Equal(PowerLevelEnum.Mid, ((BaseStationInfo)grid.Rows[0].Tag).PowerLevel);
+            Assert.Equal(true, plus.Settings["KeypadsPowerDown"]);
         }
 
         [Fact]

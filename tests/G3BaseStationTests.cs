@@ -124,6 +124,24 @@ namespace Tests
         }
 
         [Fact]
+        public void MomentDataGivesTheTrendOfItsLastNumber()
+        {
+            FleetWoodG3BaseStation bs = new FleetWoodG3BaseStation("100001");
+            bs.Connect();
+            List<string> values = new List<string>();
+            bs.BaseStationDataReceived += (s, e) => values.Add(e.Value);
+            bs.SelectMomentToMomentVoting(0, default(MomentToMomentVotingResolution));
+            bs.StartPolling(false);
+            Assert.Equal(ReplyPlusAPIControl.AnswerType.atMomentToMoment, plus.Settings["AnswerType"]);
+            plus.SendMoment("11", 1, 3, "M 3");
+            plus.SendMoment("12", 2, 3, "M -1");
+            plus.SendMoment("13", 3, 3, "M 0");
+            bs.StopPolling();
+
+            Assert.Equal(new[] { "++", "-", "0" }, values);
+        }
+
+        [Fact]
         public void KeypadRangesReachTheBaseList()
         {
             FleetWoodG3BaseStation bs = new FleetWoodG3BaseStation("100001");

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using BaseStationMgr;
 using Global;
 using PelraTia;
 using ReplyPlusAPI;
@@ -35,77 +34,6 @@ namespace Tests
         {
             LicenceSerialSecurityData.SECWORD1 = "TestKey1";
             LicenceSerialSecurityData.SECWORD2 = "TestIV_2";
-        }
-
-        [Fact]
-        public void G3PropertiesShowTheInfoAndOkWritesItBack()
-        {
-            BaseStationInfo info = new BaseStationInfo { Dynamic = true, PowerLevel = PowerLevelEnum.pyWiFiNormal, WifiAvoidance = WifiAvoidanceEnum.wifiLow2X, G3Menu = true, G3AutoLogoff = true };
-            List<object> shown = new List<object>();
-            Modal.Answer<FleedWoodG3Properties>(d =>
-            {
-                shown.Add(Modal.Get<ComboBox>(d, "comboAdressMode").SelectedItem);
-                shown.Add(Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem);
-                shown.Add(Modal.Get<ComboBox>(d, "comboWifi").SelectedItem);
-                foreach (string check in new[] { "checkBeep", "checkMenu", "checkPower", "checkAutoLogoff", "checkBacklightPolling" })
-                {
-                    CheckBox box = Modal.Get<CheckBox>(d, check);
-                    shown.Add(box.Checked);
-                    box.Checked = !box.Checked;
-                }
-                Modal.Get<ComboBox>(d, "comboAdressMode").SelectedItem = "Static";
-                Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem = "Mid";
-                Modal.Get<ComboBox>(d, "comboWifi").SelectedItem = "Mid and High (CH 6 & 11)";
-                Modal.Click(d, "buttonOk");
-            });
-
-            Assert.Equal(DialogResult.OK, new FleedWoodG3Properties(info).ShowDialog());
-            Assert.Equal(new object[] { "Dynamic", "US Max", "Low and High (CH 1 & 11)", true, false, true, true, false }, shown);
-            Assert.False(info.Dynamic);
-            Assert.Equal(PowerLevelEnum.pyMedium, info.PowerLevel);
-            Assert.Equal(WifiAvoidanceEnum.wifiMedium2X, info.WifiAvoidance);
-            Assert.Equal(new[] { true, false, true, false, true }, new[] { info.G3Beep, info.G3Menu, info.G3PowerKey, info.G3AutoLogoff, info.G3BacklightPolling });
-        }
-
-        [Fact]
-        public void G3PropertiesCancelKeepsTheInfoAndNullShowsTheDefaults()
-        {
-            BaseStationInfo info = new BaseStationInfo { PowerLevel = PowerLevelEnum.Low };
-            Modal.Answer<FleedWoodG3Properties>(d =>
-            {
-                Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem = "High";
-                Modal.Get<CheckBox>(d, "checkBeep").Checked = false;
-                Modal.Click(d, "buttonCancel");
-            });
-            Assert.Equal(DialogResult.Cancel, new FleedWoodG3Properties(info).ShowDialog());
-            Assert.Equal(PowerLevelEnum.Low, info.PowerLevel);
-            Assert.False(info.G3Beep);
-
-            List<object> shown = new List<object>();
-            Modal.Answer<FleedWoodG3Properties>(d =>
-            {
-                shown.Add(Modal.Get<ComboBox>(d, "comboAdressMode").SelectedItem);
-                shown.Add(Modal.Get<ComboBox>(d, "comboPowerLevel").SelectedItem);
-                shown.Add(Modal.Get<ComboBox>(d, "comboWifi").SelectedItem);
-                Modal.Click(d, "buttonOk");
-            });
-            Assert.Equal(DialogResult.OK, new FleedWoodG3Properties(null).ShowDialog());
-            Assert.Equal(new object[] { "Static", "Euro Max", "None" }, shown);
-        }
-
-        [Fact]
-        public void PowerDownReachesTheG3BaseAndPowersItsKeypadsDown()
-        {
-            ReplyPlusAPIControl.MarkValidated(true);
-            SimulatedBase plus = ReplyPlusAPIControl.AttachBase("100001", 5, "1.2", null);
-            Modal.Answer<FleedWoodG3Properties>(d =>
-            {
-                Modal.Click(d, "buttonPwerDown");
-                Modal.Click(d, "buttonCancel");
-            });
-            new FleedWoodG3Properties(new BaseStationInfo { SerialNumber = "100001" }).ShowDialog();
-            Assert.Equal(true, plus.Settings["KeypadsPowerDown"]);
-            Assert.True(new QuareVio.FleetWoodG3BaseStation("100001").KeypadsPowerDown());
         }
 
         string Register(string code)
@@ -188,8 +116,13 @@ namespace Tests
             Assert.False(read.FillData(""));
         }
 
+        static void Start()
+        {
+            typeof(Security).Assembly.GetType("PelraTia.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+        }
+
         [Fact]
-        public void StartWithoutLicenceOpensTheRegistrationAndEnds()
+        public void StartOpensTheRegistrationWithoutLicenceAndTheManagerWithOne()
         {
             bool opened = false;
             Modal.Answer<PhoneRegisterDlg>(d =>
@@ -197,8 +130,28 @@ namespace Tests
                 opened = true;
                 Modal.Click(d, "buttonClose");
             });
-            typeof(Security).Assembly.GetType("PelraTia.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Start();
             Assert.True(opened);
+
+            TestWords();
+            LicenceSerialSecurityData licence = new LicenceSerialSecurityData();
+            licence.user = new Security().GetPhoneKey();
+            licence.serialList = new[] { "100001" };
+            licence.keypadNumber = 120;
+            Assert.Equal(PelraTiaRes.PhoneProcessingOK + "|", Register(licence.GetFullData()));
+            List<object> shown = new List<object>();
+            Modal.Answer<QuareVio.BaseStationManager>(m =>
+            {
+                shown.AddRange(Modal.Get<string[]>(m, "serialList"));
+                shown.Add(Modal.Get<int>(m, "maxKeypad"));
+                Modal.Click(m, "buttonApply");
+            });
+            Start();
+            Assert.Equal(new object[] { "100001", 120 }, shown);
+            Assert.True(File.Exists(Config.DataDirectory + "DataSource.xml"));
+
+            Modal.Answer<QuareVio.BaseStationManager>(m => Modal.Click(m, "buttonCancel"));
+            Start();
         }
     }
 }

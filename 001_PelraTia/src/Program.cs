@@ -27,7 +27,10 @@ namespace PelraTia
                 }
             }
             LicenceSerialSecurityData licence = sec.ReadLicence();
-            Application.Run(new QuareVio.BaseStationManager(licence.serialList, licence.keypadNumber, 0));
+            using (QuareVio.BaseStationManager manager = new QuareVio.BaseStationManager(licence.serialList, licence.keypadNumber, 0))
+            {
+                manager.ShowDialog();
+            }
         }
     }
 }

@@ -7,7 +7,7 @@ namespace QuareVio
     /// <summary>
     /// Adds or edits an InfoMantis station (wireless handsets): the Byopad session it serves, taken
     /// from ByopadSessions, and whether that session is continuous. BaseStationInfo is null until
-    /// OK is pressed.
+    /// OK is pressed, and stays null when a station is added with no session.
     /// </summary>
     public class BaseStationInfoMantisProperties : Form
     {
@@ -132,6 +132,11 @@ namespace QuareVio
         private void buttonOk_Click(object sender, EventArgs e)
         {
             ByopadSession session = (ByopadSession)comboSession.SelectedItem;
+            // Without a session, a station being added stays null and is not added.
+            if (session == null && bsInfo == null)
+            {
+                return;
+            }
             if (bsInfo == null)
             {
                 bsInfo = new BaseStationInfo();

@@ -761,6 +761,15 @@ namespace QuareVio
                     }
 
                 }
+                else if (bs.Type == BaseStationTypes.FLEETWOODG3TYPE)
+                {
+
+                    PelraTia.FleedWoodG3Properties psd = new PelraTia.FleedWoodG3Properties(bs);
+                    if (psd.ShowDialog() == DialogResult.OK)
+                    {
+                        UpdateTable();
+                    }
+                }
                 else if (bs.Type == BaseStationTypes.REPLYLEAFTYPE)
                 {
 
@@ -905,9 +914,7 @@ namespace QuareVio
             if (keypadCount > maxKeypad)
             {
                 System.Windows.Forms.MessageBox.Show(KeypadMgrRes.SecurityKeypad);
-                // Apply has DialogResult.OK, so the form tries to close after this handler.
-                // Setting checkError makes FormClosing cancel that close and keeps the dialog
-                // open.
+                // The form stays open: DialogResult is set only once every check passes.
                 checkError = true;
                 return;
             }

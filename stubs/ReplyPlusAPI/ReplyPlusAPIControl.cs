@@ -27,6 +27,18 @@ namespace ReplyPlusAPI
         internal ReplyPlusAPIControl Holder;
 
         /// <summary>
+        /// A keypad's moment-to-moment data, raised on the control that holds the base.
+        /// </summary>
+        public void SendMoment(string sn, int keypadID, int battery, string momentData)
+        {
+            ReplyPlusAPIControl holder = Holder;
+            if (holder != null)
+            {
+                holder.RaiseMomentToMoment(Serial, sn, keypadID, battery, momentData);
+            }
+        }
+
+        /// <summary>
         /// A keypad's answer, queued as "sn|keypadID|timestamp|baseID|battery|answer|digitConf|valueConf".
         /// </summary>
         public void Vote(string sn, int keypadID, int timestamp, int battery, string answer)
@@ -133,10 +145,15 @@ namespace ReplyPlusAPI
             }
             lock (attached)
             {
+                // A serial or an address reaches its base even while a detection's control holds
+                // it; only that holder gets the base's moment data and frees it.
                 SimulatedBase b = attached.FirstOrDefault(match);
-                if (b != null && (b.Holder == null || b.Holder == this))
+                if (b != null)
                 {
-                    b.Holder = this;
+                    if (b.Holder == null)
+                    {
+                        b.Holder = this;
+                    }
                     connected = b;
                     if (OnDebug != null)
                     {
@@ -146,11 +163,22 @@ namespace ReplyPlusAPI
             }
         }
 
+        internal void RaiseMomentToMoment(string baseSerial, string sn, int keypadID, int battery, string momentData)
+        {
+            if (OnMomentToMoment != null)
+            {
+                OnMomentToMoment(baseSerial, sn, keypadID, battery, momentData);
+            }
+        }
+
         public void Disconnect()
         {
             if (connected != null)
             {
-                connected.Holder = null;
+                if (connected.Holder == this)
+                {
+                    connected.Holder = null;
+                }
                 connected = null;
             }
         }
