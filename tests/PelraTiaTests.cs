@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Global;
 using PelraTia;
-using ReplyPlusAPI;
 using Xunit;
 
 namespace Tests
@@ -14,7 +13,6 @@ namespace Tests
     {
         public PelraTiaTests()
         {
-            ReplyPlusAPIControl.DetachAll();
             Config.DataDirectory = Path.Combine(Path.GetTempPath(), "pelratia-" + Guid.NewGuid());
             Directory.CreateDirectory(Config.DataDirectory);
         }
@@ -23,8 +21,6 @@ namespace Tests
         {
             LicenceSerialSecurityData.SECWORD1 = "";
             LicenceSerialSecurityData.SECWORD2 = "";
-            ReplyPlusAPIControl.MarkValidated(false);
-            ReplyPlusAPIControl.DetachAll();
         }
 
         /// <summary>
