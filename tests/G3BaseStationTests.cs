@@ -98,6 +98,15 @@ namespace Tests
             Assert.Equal(BaseStationDataReceivedEvent.BATLEVEL5, battery[1].BatteryLevel);
             Assert.DoesNotContain(plus.Keypads, k => k.Value == 9);
             Assert.Equal(3, plus.Keypads.Count);
+
+            // Stopped while disconnected, polling takes no more votes once the base is back.
+            bs.StartPolling(false);
+            bs.Disconnect();
+            bs.StopPolling();
+            bs.Connect();
+            plus.Vote("12", 2, 1600, 4, "7");
+            Thread.Sleep(500);
+            Assert.Single(data);
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ReplyInteractConnectionStringAddsPortsBySubstringAndEveryAddress()
+        public void ReplyInteractConnectionStringAddsEachPortOnceAndEveryAddress()
         {
             ReplyInteractBaseStation.resetConnectionString();
             new ReplyInteractBaseStation(12);
@@ -36,7 +36,7 @@ namespace Tests
             new ReplyInteractBaseStation(3);
             new ReplyInteractBaseStation("127.0.0.1", 4);
             new ReplyInteractBaseStation("127.0.0.1", 4);
-            Assert.Equal("12,3,4", Field<string>("stringConnection"));
+            Assert.Equal("12,1,3,4", Field<string>("stringConnection"));
             Assert.Equal("127.0.0.1,127.0.0.1", Field<string>("iPAddressList"));
         }
 

@@ -312,10 +312,29 @@ namespace ReplyInteract
         }
 
         /// <summary>
-        /// Only suppresses finalization. Handlers are detached through the remove_ methods.
+        /// Unadvises every sink in the list, then releases the connection point and clears both
+        /// fields, as the remove methods do for the last sink.
         /// </summary>
         public void Dispose()
         {
+            Monitor.Enter(this);
+            try
+            {
+                if (m_aEventSinkHelpers != null)
+                {
+                    foreach (IBaseConnectionEvents_SinkHelper helper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
     }

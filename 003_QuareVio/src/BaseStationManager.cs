@@ -689,6 +689,8 @@ namespace QuareVio
                     this.dataGridView1.Rows.Add(row);
                     DataGridViewRow grow = this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1];
                     grow.Tag = bs;
+                    // A continuous session keeps its range frozen through every rebuild.
+                    grow.ReadOnly = bs.ContinueSession;
 
                     Trace.WriteLine("Add Row " + this.dataGridView1.Rows.Count + "-" + grow.Tag);
                     Trace.WriteLine("Add Row " + this.dataGridView1.Rows.Count + "-" + ((BaseStationMgr.BaseStationInfo)grow.Tag).ToString());

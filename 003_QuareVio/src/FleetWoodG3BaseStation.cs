@@ -348,6 +348,8 @@ namespace QuareVio
             }
             if (voteThread != null)
             {
+                g3Started = false;
+                voteThread.Join();
                 voteThread = null;
             }
             base.StopPolling();

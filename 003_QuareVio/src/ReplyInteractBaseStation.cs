@@ -144,10 +144,9 @@ namespace QuareVio
 
         private bool addPortToConnectionString(int port)
         {
-            // The containment test is a substring match on the whole string, so with "12" already
-            // listed, port 1 or 2 is treated as present and never appended; the false return is
+            // The containment test matches whole comma-separated entries; the false return is
             // ignored by every caller.
-            if (stringConnection.IndexOf(port.ToString()) != -1)
+            if (("," + stringConnection + ",").IndexOf("," + port + ",") != -1)
             {
                 return false;
             }
