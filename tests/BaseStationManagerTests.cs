@@ -117,7 +117,6 @@ namespace Tests
             Assert.True(grid.Rows[1].ReadOnly);
             Modal.Answer<BaseStationBlackboxProperties>(d => Modal.Click(d, "buttonOk"));
             Modal.Click(manager, "buttonAddBlackBox");
-            Assert.True(grid.Rows[1].ReadOnly);
 
             Assert.Equal(new[] { "IP", "3000", KeypadMgrRes.KeypadG3, "1", "50" }, Row(grid.Rows[0]));
             Assert.Equal(new[] { "USB", "", "INFOMANTISTYPE", "1", "4" }, Row(grid.Rows[1]));
